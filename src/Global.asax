@@ -1,0 +1,1 @@
+<%@ Application Inherits="Movie.MvcApplication" Language="C#" %>
