@@ -95,9 +95,9 @@ namespace System.Data.Objects
             return command;
         }
 
-        internal static IEnumerable<PropertyInfo> ScalarProperties(Type type)
+        internal static PropertyInfo[] ScalarProperties(Type type)
         {
-            return type.GetProperties().Where(p => p.IsDefined(typeof(EdmScalarPropertyAttribute), false));
+            return type.GetProperties().Where(p => p.IsDefined(typeof(EdmScalarPropertyAttribute), false)).ToArray();
         }
     }
 
@@ -111,10 +111,11 @@ namespace System.Data.Objects
             using (var command = Context.Command("SELECT * FROM " + EntitySetName))
             using (var reader = command.ExecuteReader())
             {
+                var properties = ObjectContext.ScalarProperties(typeof(T));
                 while (reader.Read())
                 {
                     var entity = new T { EntitySetName = EntitySetName };
-                    foreach (var property in ObjectContext.ScalarProperties(typeof(T)))
+                    foreach (var property in properties)
                     {
                         property.SetValue(entity, Convert.ChangeType(reader[property.Name], property.PropertyType), null);
                     }
