@@ -9,7 +9,6 @@ using Xunit;
 
 namespace Movie.Tests
 {
-    // Each test has a fresh database made from the schema; src/Web.config is the configuration.
     public class MoviesControllerTests
     {
         public MoviesControllerTests()
