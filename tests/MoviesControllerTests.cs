@@ -76,6 +76,7 @@ namespace Movie.Tests
             Create("Heat", 1995);
             Assert.Equal("Index", ((RedirectToRouteResult)new MoviesController().Delete(1)).RouteValues["action"]);
             Assert.Equal("Heat", List().Single().Movie_Name);
+            Assert.True(typeof(MoviesController).GetMethod("Delete").IsDefined(typeof(HttpPostAttribute), false));
         }
 
         [Fact]

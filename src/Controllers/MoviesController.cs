@@ -67,6 +67,7 @@ namespace Movie.Controllers
             }
         }
 
+        [HttpPost, ValidateAntiForgeryToken]
         public ActionResult Delete(int id)
         {
             try

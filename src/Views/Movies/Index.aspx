@@ -2,6 +2,7 @@
 <html>
 <body>
 <h1>Movies</h1>
+<% using (Html.BeginForm("Delete", "Movies")) { %><%: Html.AntiForgeryToken() %>
 <table>
 <% foreach (var movie in Model ?? new Movie.Models.Movie[0]) { %>
 <tr>
@@ -9,10 +10,11 @@
     <td><%: movie.Release_Date %></td>
     <td><%: Html.ActionLink("Details", "Details", new { id = movie.ID }) %>
         <%: Html.ActionLink("Edit", "Edit", new { id = movie.ID }) %>
-        <%: Html.ActionLink("Delete", "Delete", new { id = movie.ID }) %></td>
+        <button name="id" value="<%: movie.ID %>">Delete</button></td>
 </tr>
 <% } %>
 </table>
+<% } %>
 <p><%: Html.ActionLink("Create", "Create") %></p>
 </body>
 </html>
