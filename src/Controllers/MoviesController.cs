@@ -79,6 +79,7 @@ namespace Movie.Controllers
             }
             catch
             {
+                ViewData.Model = _dbEntities.MovieSet.ToList();
                 return View("Index");
             }
         }

@@ -4,7 +4,7 @@
 <h1>Movies</h1>
 <% using (Html.BeginForm("Delete", "Movies")) { %><%: Html.AntiForgeryToken() %>
 <table>
-<% foreach (var movie in Model ?? new Movie.Models.Movie[0]) { %>
+<% foreach (var movie in Model) { %>
 <tr>
     <td><%: movie.Movie_Name %></td>
     <td><%: movie.Release_Date %></td>
